@@ -100,7 +100,7 @@ namespace System.Data.OracleClient
 			Match procedure = s_procedure.Match(m_commandText);
 			if (procedure.Success)
 			{
-				Run("CREATE TABLE IF NOT EXISTS USER_SOURCE (NAME VARCHAR2(30) PRIMARY KEY, TEXT CLOB)", null);
+				Run("CREATE TABLE IF NOT EXISTS USER_SOURCE (NAME VARCHAR2(30) PRIMARY KEY, TEXT CLOB)", new OracleParameterCollection());
 				OracleParameterCollection source = new OracleParameterCollection();
 				source.Add(new OracleParameter("NAME", procedure.Groups[1].Value.ToUpper()));
 				source.Add(new OracleParameter("TEXT", m_commandText));
@@ -115,12 +115,9 @@ namespace System.Data.OracleClient
 			{
 				using (SqliteCommand command = new SqliteCommand(sql, m_connection.m_connection))
 				{
-					if (parameters != null)
+					foreach (OracleParameter parameter in parameters)
 					{
-						foreach (OracleParameter parameter in parameters)
-						{
-							command.Parameters.AddWithValue(":" + parameter.m_name, parameter.m_value);
-						}
+						command.Parameters.AddWithValue(":" + parameter.m_name, parameter.m_value);
 					}
 					return command.ExecuteNonQuery();
 				}
