@@ -19,9 +19,9 @@ namespace LoadOracle
 		private Button m_btnExit;
 		private TextBox m_tbDataSource;
 		private Label label2;
-		///
+		/// <summary>
 		/// Required designer variable.
-		///
+		/// </summary>
 		private Container components = null;
 
 		public Form1()
